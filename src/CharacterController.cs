@@ -5,6 +5,16 @@ using UnityEngine.UI;
 
 public partial class CharacterController : MonoBehaviour
 {
+    public float speed;
+    public Transform myCameraTransform, wall1, wall2;
+    public Slider sizeSlider;
+    public DiePanel diePanel, winPanel;
+    public AudioSource audioSource;
+    public AudioClip looseSound, winSound, collisionSound;
+
+    Transform myTransform;
+    float startY;
+    Vector3 myCameraPosition, wall1Position, wall2Position;
     bool goingLeft = true;
 
 	// Use this for initialization

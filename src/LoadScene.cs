@@ -4,6 +4,8 @@ using UnityEngine.SceneManagement;
 
 public partial class LoadScene : MonoBehaviour
 {
+    public CanvasGroup fadeCanvas;
+
     public void Start()
     {
         fadeCanvas.alpha = 1;

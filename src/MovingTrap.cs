@@ -2,6 +2,12 @@ using UnityEngine;
 
 public partial class MovingTrap : MonoBehaviour
 {
+    public Transform[] points;
+    public float normalSpeed;
+    public Transform spikesTransform;
+
+    int index;
+    Vector3 targetPoint;
     float multiplier = 1;
 
     // Use this for initialization

@@ -4,6 +4,9 @@ using UnityEngine.SceneManagement;
 
 public partial class PauseController : MonoBehaviour
 {
+    public GameObject pausePanel;
+    public CanvasGroup fadePanel;
+
     public void Pause ()
     {
         pausePanel.SetActive(true);

@@ -3,6 +3,10 @@ using UnityEngine;
 
 public partial class SpikesDayNight : MonoBehaviour
 {
+    public bool invert;
+    public Collider2D myCollider;
+    public SpriteRenderer spikes;
+
     // Use this for initialization
     void Start ()
     {

@@ -6,6 +6,12 @@ using UnityEngine.UI;
 
 public partial class WorldController : MonoBehaviour
 {
+    public CanvasGroup endCanvas;
+    public Slider speedSlider;
+    public Toggle dayNightToggle;
+    public SpriteRenderer background;
+    public Sprite[] backgroundsSprites;
+
     [System.Serializable]
     public class MyFloatEvent : UnityEvent<float>
     {
