@@ -126,7 +126,7 @@ public enum KeyCode
 public static class Input
 {
     public static HashSet<KeyCode> held = new();
-    internal static HashSet<KeyCode> heldBefore = held;
+    internal static HashSet<KeyCode> heldBefore = new();
 
     public static bool GetKey(KeyCode key) => held.Contains(key);
     public static bool GetKeyDown(KeyCode key) => GetKey(key) && !heldBefore.Contains(key);
