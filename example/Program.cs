@@ -1,4 +1,4 @@
-// The start: builds the scenes and plays a frame of 0.1 s for each line typed.
+// The start: builds both scenes in code.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

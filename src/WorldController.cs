@@ -37,6 +37,8 @@ public partial class WorldController : MonoBehaviour
         // Fully opaque before the first frame, so the scene opens covered and Start fades it out
         // over one second.
         endCanvas.alpha = 1;
+        speedEvent.RemoveAllListeners();
+        dayNightEvent.RemoveAllListeners();
     }
 
     // Use this for initialization

@@ -1,4 +1,4 @@
-// A plain stand-in for DOTween: a CanvasGroup's fade.
+// A plain stand-in for DOTween.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// A plain stand-in for Unity's events, UI and scene loading.
+// A plain stand-in for Unity's events, UI and scenes.
 using System;
 
 namespace UnityEngine.Events
@@ -10,6 +10,7 @@ namespace UnityEngine.Events
         UnityAction<T0> calls;
 
         public void AddListener(UnityAction<T0> call) => calls += call;
+        public void RemoveAllListeners() => calls = null;
         public void Invoke(T0 arg0) => calls?.Invoke(arg0);
     }
 }

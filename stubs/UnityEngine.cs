@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts and the start call.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
