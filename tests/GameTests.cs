@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Time.timeScale = 1;
         Program.Build(1);
